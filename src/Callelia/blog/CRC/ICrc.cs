@@ -1,0 +1,9 @@
+namespace Advanced.Checksum
+{
+    public interface ICrc
+    {
+        byte High { get; }
+
+        byte Low { get; }
+    }
+}
