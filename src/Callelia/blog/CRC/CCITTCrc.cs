@@ -30,8 +30,8 @@ namespace Advanced.Checksum
             byte[] d = buffer.ToArray();
 
             int c;
-            crc_high = (byte)0xFF;
-            crc_low = (byte)0xFF;
+            crc_high = 0xFF;
+            crc_low = 0xFF;
 
             crcd = crc_high;
             crcd = Convert.ToUInt16(crcd << 8);
@@ -39,7 +39,7 @@ namespace Advanced.Checksum
 
             for (c = 0; c < d.Length; c++ )
             {
-                CrcCcittInputByte(ref crcd, (byte)d[c]);
+                CrcCcittInputByte(ref crcd, d[c]);
             }
             crc_low = (byte)crcd;
             crc_high = (byte)(crcd >> 8);
