@@ -48,15 +48,14 @@ namespace Advanced.Checksum
         public void CrcCcittInputByte(ref ushort crcd, byte crcin)
         {        
             ushort crcl = crcd;
-            ushort crcinl = (ushort)crcin;
     
             {
                 ushort bits_to_go, in_byt;
                 bool q;
-                bits_to_go = 1;	// Bitmask walking each bit of the input byte, lowest first
+                // Bitmask walking each bit of the input byte, lowest first
                 for(bits_to_go=1; bits_to_go <= 255; bits_to_go <<= 1)
                 {
-                    if ((crcinl & bits_to_go) != 0) 
+                    if ((crcin & bits_to_go) != 0) 
                     { // The current data bit and the lowest bit of the CRC set it
                         if ((1 & crcl) != 0)
                             q = false;
